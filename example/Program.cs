@@ -48,6 +48,8 @@ public static class Program
 				holder.SendMessage(verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit", Other(words[1]).AddComponent<Collider>());
 			if (verb == "collide")
 				holder.SendMessage("OnCollisionEnter", new Collision { gameObject = Other(words[1]) });
+			if (verb == "resume")
+				holder.SendMessage("OnApplicationPause", false);
 			holder.SendMessage("Update");
 			holder.SendMessage("OnGUI");
 		}

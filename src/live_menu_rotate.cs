@@ -23,13 +23,20 @@ public class live_menu_rotate : MonoBehaviour {
 	}
 
 		/// <summary>
-		/// Starts the large Android activity indicator. Nothing in this class stops it.
+		/// Starts the large Android activity indicator. OnApplicationPause stops it when the player
+		/// comes back from the store page.
 		/// </summary>
 		void Load()
 		{
 			Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 				Handheld.StartActivityIndicator();
 		}
+
+	void OnApplicationPause (bool paused)
+	{
+		if (!paused)
+			Handheld.StopActivityIndicator();
+	}
 	
 	
 	void OnGUI ()

@@ -259,6 +259,11 @@ namespace UnityEngine
 		{
 			Console.WriteLine("ActivityIndicator " + style);
 		}
+
+		public static void StopActivityIndicator()
+		{
+			Console.WriteLine("ActivityIndicator stopped");
+		}
 	}
 
 	public class WaitForSeconds

@@ -30,7 +30,7 @@ public class GameTests
 	{
 		Assert.Equal(new[] { "Rotate obj 0 20 0", "Rotate obj 0 30 0" }, Run("live_menu_rotate", "wait 1", "wait 0.5"));
 		Assert.Equal(new[] { "Rotate obj 0 0.4 0", "ActivityIndicator Large", "LoadLevel 1", "PlayOneShot sound1" }, Run("live_menu_rotate", "click 900 450", ""));
-		Assert.Equal(new[] { "Rotate obj 0 0.4 0", "ActivityIndicator Large", "OpenURL https://play.google.com/store/apps/dev?id=0000000000000000000", "PlayOneShot sound1" }, Run("live_menu_rotate", "click 900 550"));
+		Assert.Equal(new[] { "Rotate obj 0 0.4 0", "ActivityIndicator Large", "OpenURL https://play.google.com/store/apps/dev?id=0000000000000000000", "PlayOneShot sound1", "ActivityIndicator stopped", "Rotate obj 0 0.8 0" }, Run("live_menu_rotate", "click 900 550", "resume"));
 		Assert.Equal(new[] { "Rotate obj 0 0.4 0", "Quit" }, Run("live_menu_rotate", "key Escape"));
 	}
 
