@@ -16,7 +16,6 @@ public class player_collistion_level01  : MonoBehaviour
 	public bool gameover = false;
 	public bool nextlevel = false;
 	public int counter= 0;
-	int i;
 	bool pause;
 	bool resume;
 
@@ -81,12 +80,6 @@ public class player_collistion_level01  : MonoBehaviour
 		{
 			Time.timeScale = 1;
 			Application.LoadLevel(1);
-		}
-
-		if(counter == 3)
-		{	
-			i=counter;
-			i = 1;
 		}
 
 	}
